@@ -11,7 +11,7 @@ using System.Text.RegularExpressions;
 
 namespace Rensalor.Windows.Api;
 
-public sealed class RensalorApiClient
+public sealed class RensalorApiClient : IWindowsCloudTranscriptionEngine
 {
     public static readonly Uri ProductionBaseUri = new("https://dictation-gateway.example");
 
@@ -89,6 +89,24 @@ public sealed class RensalorApiClient
         string? provider = null)
         => TranscribeAsync(wavAudio, language, dictionary, duration, Guid.NewGuid().ToString(), cancellationToken, provider);
 
+    /// <summary>
+    /// The transcription router's cloud engine: one upload under the request's idempotency key.
+    /// </summary>
+    public Task<string> TranscribeAsync(
+        WindowsCloudTranscriptionRequest request,
+        CancellationToken cancellationToken)
+    {
+        ArgumentNullException.ThrowIfNull(request);
+        return TranscribeAsync(
+            request.WavAudio,
+            request.Language,
+            request.Dictionary,
+            request.Duration,
+            request.IdempotencyKey,
+            cancellationToken,
+            request.Provider);
+    }
+
     public async Task<string> TranscribeAsync(
         byte[] wavAudio,
         string language,
@@ -102,7 +120,7 @@ public sealed class RensalorApiClient
         // operation. The overload above generates a new key for every call.
         idempotencyKey = ValidateIdempotencyKey(idempotencyKey);
         var resolvedProvider = WindowsAiProviders.RequireRequestValue(provider);
-        return await MeasureAiAsync(WindowsLatencyOperation.Transcription, async () =>
+        return await MeasureAiAsync(WindowsLatencyOperation.Transcribe, async () =>
         {
             // The boundary is built once and shared by the body and the Content-Type header, so
             // both must come from this same value. A GUID slice is used so that it is very
@@ -387,7 +405,7 @@ public sealed class RensalorApiClient
         }
 
         var resolvedProvider = WindowsAiProviders.RequireRequestValue(provider);
-        return await MeasureAiAsync(WindowsLatencyOperation.Cleanup, async () =>
+        return await MeasureAiAsync(WindowsLatencyOperation.ChatCleanup, async () =>
         {
             var payload = new Dictionary<string, object?>
             {
@@ -455,7 +473,7 @@ public sealed class RensalorApiClient
         }
 
         var resolvedProvider = WindowsAiProviders.RequireRequestValue(provider);
-        return await MeasureAiAsync(WindowsLatencyOperation.Translation, async () =>
+        return await MeasureAiAsync(WindowsLatencyOperation.ChatTranslate, async () =>
         {
             var payload = new Dictionary<string, object?>
             {
@@ -559,7 +577,7 @@ public sealed class RensalorApiClient
                 text,
                 BuildSpellCheckExplanationsSystemPrompt(preferredWords, userContext, learnedCorrections),
                 cancellationToken,
-                WindowsLatencyOperation.TextAction,
+                WindowsLatencyOperation.Chat,
                 provider);
             return SpellCheckStructuredParser.Parse(content);
         }
@@ -574,9 +592,9 @@ public sealed class RensalorApiClient
                 learnedCorrections,
                 cancellationToken,
                 provider);
-            // The fallback result has no corrections, and annotationAvailable is false, so the
+            // The fallback result has no corrections, and UsedStructuredContent is false, so the
             // caller can tell it apart from a real "no errors" result.
-            return new SpellCheckResult(corrected, [], annotationAvailable: false);
+            return new SpellCheckResult(corrected, [], UsedStructuredContent: false);
         }
     }
 
@@ -657,7 +675,7 @@ public sealed class RensalorApiClient
             WindowsVoiceAnalysis.BuildUserContent(transcription),
             WindowsVoiceAnalysis.BuildSystemPrompt(language),
             cancellationToken,
-            WindowsLatencyOperation.VoiceAnalysis,
+            WindowsLatencyOperation.ChatVoiceAnalysis,
             provider);
         return WindowsVoiceAnalysis.ParseProfile(content);
     }
@@ -673,7 +691,7 @@ public sealed class RensalorApiClient
         string text,
         string systemPrompt,
         CancellationToken cancellationToken,
-        WindowsLatencyOperation operation = WindowsLatencyOperation.TextAction,
+        WindowsLatencyOperation operation = WindowsLatencyOperation.Chat,
         string? provider = null)
     {
         if (string.IsNullOrWhiteSpace(text))

@@ -7,5 +7,7 @@ public enum TextInsertionOutcome
     /// <summary>
     /// A partial insert still copies the text, so the full result stays retrievable.
     /// </summary>
-    PartiallyInsertedAndCopied
+    PartiallyInsertedAndCopied,
+    PermissionDenied,
+    RecordingOwnershipChanged
 }

@@ -198,8 +198,8 @@ public static class WindowsAppToneProfiles
         }
 
         var normalizedProcess = WindowsAppToneClassifier.NormalizeExecutableIdentity(context.ProcessName);
-        return normalizedProcess is not null && byExecutable.TryGetValue(normalizedProcess, out var instruction)
-            ? instruction
+        return normalizedProcess is not null && byExecutable.TryGetValue(normalizedProcess, out var processInstruction)
+            ? processInstruction
             : null;
     }
 

@@ -102,7 +102,7 @@ public sealed class WindowsEditMonitorCoordinator
         {
             _reported = true;
             var corrections = CorrectionLearner.Corrections(originalText, insertedText);
-            var accuracy = WindowsAccuracyMath.Measure(original: originalText, corrected: insertedText);
+            var accuracy = WindowsAccuracyMath.Measure(original: originalText, edited: insertedText);
             return new WindowsEditMonitorObserveResult(WindowsEditMonitorObserveStatus.Stabilized, corrections, accuracy);
         }
 
@@ -144,7 +144,7 @@ public sealed class WindowsEditMonitorCoordinator
 
         var insertedText = inserted.Trim();
         var originalText = _originalText.Trim();
-        var accuracy = WindowsAccuracyMath.Measure(original: originalText, corrected: insertedText);
+        var accuracy = WindowsAccuracyMath.Measure(original: originalText, edited: insertedText);
         // No corrections are learned here because the text was never seen stable; only accuracy is
         // returned.
         return new WindowsEditMonitorObserveResult(WindowsEditMonitorObserveStatus.Final, [], accuracy);

@@ -36,7 +36,7 @@ public readonly record struct WindowsLiveTypingDecision(
 
     public static WindowsLiveTypingDecision Complete(
         TextInsertionOutcome? outcome = null) =>
-        new(WindowsLiveTypingDecisionKind.Complete, Outcome: outcome);
+        new(WindowsLiveTypingDecisionKind.CompleteSession, Outcome: outcome);
 }
 
 /// <summary>

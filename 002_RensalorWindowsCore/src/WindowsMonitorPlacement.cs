@@ -11,6 +11,8 @@ public readonly record struct WindowsPixelRect(int Left, int Top, int Right, int
     public int Width => Math.Max(0, Right - Left);
 }
 
+public readonly record struct WindowsPixelPoint(int X, int Y);
+
 public static class WindowsMonitorPlacement
 {
     /// <summary>

@@ -2,13 +2,6 @@ using System.Globalization;
 
 namespace Rensalor.Windows.Core;
 
-public enum WindowsNetworkAvailabilityNotice
-{
-    None,
-    Offline,
-    BackOnline
-}
-
 /// <summary>
 /// Edge detector over repeated connectivity samples: each transition yields one notice, and
 /// repeated samples of the same state yield None. The state starts as connected, so a first

@@ -9,7 +9,9 @@ public enum WindowsOnboardingLaunchKind
     BackgroundPrimary,
     SmokeTest,
     AuthCallback,
-    Activation
+    Activation,
+    AlreadyRunning,
+    SecondLaunch
 }
 
 public enum WindowsOnboardingPresentation

@@ -68,7 +68,7 @@ public static class WindowsOnboardingPlanner
     public static bool ShouldPersistGrandfather(
         WindowsOnboardingLaunchKind kind,
         WindowsOnboardingEvidence evidence)
-        => kind is WindowsOnboardingLaunchKind.Primary
+        => kind is WindowsOnboardingLaunchKind.InteractivePrimary
             or WindowsOnboardingLaunchKind.BackgroundPrimary
             or WindowsOnboardingLaunchKind.Activation
             && ShouldGrandfather(evidence);
@@ -141,8 +141,6 @@ public static class WindowsOnboardingPlanner
     /// </summary>
     public static WindowsCoachMilestoneState ClaimCompletion(WindowsCoachMilestoneState current)
     {
-        var next = current;
-        next.WelcomeShown = true;
-        return next;
+        return current with { WelcomeShown = true };
     }
 }

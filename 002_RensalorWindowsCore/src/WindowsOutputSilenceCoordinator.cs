@@ -91,7 +91,7 @@ public sealed class WindowsOutputSilenceCoordinator
                 baseline)
             : new WindowsOutputSilenceBeginDecision(
                 _generation,
-                WindowsOutputSilenceBeginKind.AwaitBaseline,
+                WindowsOutputSilenceBeginKind.CaptureAndLower,
                 null);
     }
 

@@ -18,3 +18,18 @@ public enum WindowsParallelFinalKind
     UseIncremental,
     FallbackStandard
 }
+
+/// <summary>
+/// What one parallel pass does with the cumulative raw transcript: reuse an earlier pass's result
+/// or process the text afresh.
+/// </summary>
+public sealed record WindowsParallelPostProcessPlan(
+    WindowsParallelPostProcessKind Kind,
+    string RawText);
+
+/// <summary>
+/// The processed text of one parallel pass, with the raw text it was made from.
+/// </summary>
+public sealed record WindowsParallelPostProcessOutput(
+    string RawText,
+    string ProcessedText);

@@ -2,12 +2,6 @@ using System.Text.Json;
 
 namespace Rensalor.Windows.Core;
 
-public enum WindowsRecordingCueKind
-{
-    Start,
-    Stop
-}
-
 public static class WindowsRecordingCue
 {
     /// <summary>
@@ -27,14 +21,6 @@ public static class WindowsRecordingCue
             // Cue feedback must never interfere with recording or insertion.
         }
     }
-}
-
-public enum WindowsRecordingTimingOutcome
-{
-    Succeeded,
-    Fallback,
-    Canceled,
-    Failed
 }
 
 public readonly record struct WindowsRecordingTimingIdentity(

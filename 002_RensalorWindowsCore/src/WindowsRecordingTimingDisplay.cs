@@ -20,18 +20,3 @@ public enum WindowsRecordingTimingOutcome
     TimedOut,
     Superseded
 }
-
-public enum WindowsRecordingTimingVisualState
-{
-    /// <summary>
-    /// Absent means no timing element is shown; Neutral shows one without an outcome.
-    /// </summary>
-    Absent,
-    Neutral,
-    Running,
-    Succeeded,
-    Failed,
-    Cancelled,
-    TimedOut,
-    Superseded
-}

@@ -151,8 +151,8 @@ public sealed partial record WindowsRecordingTimingPresentation(
         // null mode leaves the mode out of the status text.
         var modeText = snapshot.Mode switch
         {
-            TranscriptProcessingMode.Clean => WindowsUiStrings.Get(AppModeClean, culture),
-            not null => WindowsUiStrings.Get(AppModeRaw, culture),
+            TranscriptProcessingMode.Clean => WindowsUiStrings.Get(ModeClean, culture),
+            not null => WindowsUiStrings.Get(ModeFast, culture),
             _ => null
         };
         var statusText = modeText is null ? status : WindowsUiStrings.Format(TimingStatusWithMode, culture, status, modeText);
@@ -171,7 +171,7 @@ public sealed partial record WindowsRecordingTimingPresentation(
         {
             Card(SessionSection, statusText, StatusState(snapshot.Status), culture),
             Card(TimingSpeaking, FormatDuration(speaking.Duration, speaking.State, culture, missing), speaking.State, culture),
-            Card(PreferenceWords, wordsText, snapshot.WordCount is null ? WindowsRecordingTimingVisualState.Absent : WindowsRecordingTimingVisualState.Neutral, culture),
+            Card(Words, wordsText, snapshot.WordCount is null ? WindowsRecordingTimingVisualState.Absent : WindowsRecordingTimingVisualState.Neutral, culture),
             Card(TimingTotalWords, totalWordsText, totalWordCount is null ? WindowsRecordingTimingVisualState.Absent : WindowsRecordingTimingVisualState.Neutral, culture),
             Card(TimingChunks, chunksText, WindowsRecordingTimingVisualState.Neutral, culture),
             Card(TimingAverageTranscription, averageText, averageTranscription is null ? WindowsRecordingTimingVisualState.Absent : WindowsRecordingTimingVisualState.Neutral, culture),
@@ -185,11 +185,11 @@ public sealed partial record WindowsRecordingTimingPresentation(
         };
 
         var lanes = new List<WindowsRecordingTimingTimelineLane>();
-        AddLane(lanes, TimingSpeaking, TimelineSpanFrom(
+        AddLane(lanes, TimingSpeaking, [TimelineSpanFrom(
             snapshot.RecordingStartTimestamp, snapshot.RecordingEndTimestamp, snapshot.SpeakingDuration,
             origin, observation, frequency,
             snapshot.RecordingEndTimestamp is null ? WindowsRecordingTimingVisualState.Running : WindowsRecordingTimingVisualState.Neutral,
-            culture), culture);
+            culture)], culture);
         // Chunks that never started transcription get no timeline span, but they still get a table
         // row and are included in the chunk count.
         AddLane(lanes, TranscriptionUsage, [.. snapshot.Chunks
@@ -248,7 +248,7 @@ public sealed partial record WindowsRecordingTimingPresentation(
                 var duration = chunk.TranscriptionDuration is { } value ? FormatDuration(value, culture) : missing;
                 return new WindowsRecordingTimingChunkRow(
                     chunk.Index, index, emitted, start, end, duration, outcome, chunkState,
-                    WindowsUiStrings.Format(TimingAccessibleChunk, culture, index, duration, outcome));
+                    WindowsUiStrings.Format(TimingAccessibleOutcome, culture, index, duration, outcome));
             })
             .ToArray();
         // Rows are ordered by version, then attempt, matching the ordering used for the preferred
@@ -407,6 +407,16 @@ public sealed partial record WindowsRecordingTimingPresentation(
             accessible,
             displayed.State);
     }
+
+    private static DisplayedSpan DisplaySpan(
+        WindowsRecordingTimedSpan? span,
+        long origin,
+        long observation,
+        long frequency)
+        => DisplaySpan(
+            span?.StartTimestamp, span?.EndTimestamp, span?.Duration,
+            origin, observation, frequency,
+            VisualState(span?.Outcome, isOpen: span?.EndTimestamp is null));
 
     private static DisplayedSpan DisplaySpan(
         long? startTimestamp,

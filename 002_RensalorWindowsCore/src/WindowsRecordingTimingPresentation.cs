@@ -62,13 +62,3 @@ public sealed record WindowsRecordingTimingSnapshot(
     public bool HasTimingData => RecordingStartTimestamp is not null &&
         TimestampFrequency > 0;
 }
-
-/// <summary>
-/// One accessible summary value with its label, display value and visual state.
-/// </summary>
-public sealed record WindowsRecordingTimingSummaryCard(
-    WindowsUiStringKey LabelKey,
-    string Label,
-    string Value,
-    string AccessibleName,
-    WindowsRecordingTimingVisualState State);

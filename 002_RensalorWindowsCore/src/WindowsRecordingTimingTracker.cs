@@ -274,7 +274,7 @@ public sealed class WindowsRecordingTimingTracker
     {
         // Only the three terminal statuses are accepted, so Running or any other value cannot be
         // used to complete a session.
-        if (status is not WindowsRecordingTimingStatus.Completed
+        if (status is not WindowsRecordingTimingStatus.Succeeded
             and not WindowsRecordingTimingStatus.Failed
             and not WindowsRecordingTimingStatus.Cancelled)
         {
@@ -351,7 +351,7 @@ public sealed class WindowsRecordingTimingTracker
     {
         if (span.Start is not { } startedAt || span.End.HasValue) return false;
 
-        // A timeout records an outcome but no end, so the span remains open and a later Completed,
+        // A timeout records an outcome but no end, so the span remains open and a later Succeeded,
         // Failed or Cancelled call can still close it with a real end time.
         if (outcome == WindowsRecordingTimingOutcome.TimedOut)
         {
@@ -359,7 +359,7 @@ public sealed class WindowsRecordingTimingTracker
             // earlier outcome has been set.
             if (span.Outcome is WindowsRecordingTimingOutcome.Failed
                 or WindowsRecordingTimingOutcome.Cancelled
-                or WindowsRecordingTimingOutcome.Completed
+                or WindowsRecordingTimingOutcome.Succeeded
                 or WindowsRecordingTimingOutcome.TimedOut)
             {
                 return false;

@@ -197,7 +197,7 @@ public static partial class WindowsUiStrings
 
     public static string ProcessingModeLabel(TranscriptProcessingMode mode, CultureInfo? culture = null)
     {
-        return Get(mode == TranscriptProcessingMode.Clean ? WindowsUiStringKey.ModeClean : WindowsUiStringKey.ModeASR, culture);
+        return Get(mode == TranscriptProcessingMode.Clean ? WindowsUiStringKey.ModeClean : WindowsUiStringKey.ModeFast, culture);
     }
 
     /// <summary>

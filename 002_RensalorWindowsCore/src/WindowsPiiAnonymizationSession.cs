@@ -1,0 +1,78 @@
+using System.Text.RegularExpressions;
+
+namespace Rensalor.Windows.Core;
+
+/// <summary>
+/// Replaces personal data in the text fields of one cloud request with placeholders such as
+/// "[EMAIL_1]". Within one session the same value always gets the same placeholder, so the fields
+/// of a request stay consistent with each other; a new request takes a new session.
+/// </summary>
+public sealed class WindowsPiiAnonymizationSession
+{
+    private static readonly TimeSpan MatchTimeout = TimeSpan.FromSeconds(1);
+
+    /// <summary>
+    /// Checked in this order, so a URL or e-mail address is taken whole before its digits could
+    /// look like a phone number.
+    /// </summary>
+    private static readonly (WindowsPiiKind Kind, Regex Pattern)[] Detectors =
+    [
+        (WindowsPiiKind.Url, Create(@"\b(?:https?://|www\.)[^\s<>""]+[^\s<>"".,;:!?)\]]")),
+        (WindowsPiiKind.Email, Create(@"\b[\w.%+-]+@[\w-]+(?:\.[\w-]+)*\.[A-Za-z]{2,}\b")),
+        (WindowsPiiKind.Iban, Create(@"\b[A-Z]{2}\d{2}(?: ?[A-Z0-9]{4}){2,7}(?: ?[A-Z0-9]{1,3})?\b")),
+        (WindowsPiiKind.CreditCard, Create(@"\b\d{4}(?:[ -]?\d{4}){2}[ -]?\d{1,7}\b")),
+        (WindowsPiiKind.Id, Create(@"\b(?:\d{3}-\d{2}-\d{4}|[A-Z]{1,2}\d{6,9})\b")),
+        (WindowsPiiKind.Reference, Create(
+            @"(?<=\b(?:ref(?:erence)?|invoice|order|ticket|case|booking)\s*(?:no\.?|number|#)?\s*[:#]?\s*)[A-Z0-9][A-Z0-9-]{3,}\b",
+            RegexOptions.IgnoreCase)),
+        (WindowsPiiKind.Phone, Create(@"(?<![\w+])\+?\(?\d(?:[\s().-]?\d){6,14}\b")),
+        (WindowsPiiKind.Address, Create(
+            @"\b\d{1,5}\s+(?:[A-Z][\w'-]*\s+){1,3}(?:Street|St|Avenue|Ave|Road|Rd|Boulevard|Blvd|Lane|Ln|Drive|Dr|Way|Court|Ct|Place|Pl|Square|Sq)\b\.?")),
+    ];
+
+    private readonly Dictionary<(WindowsPiiKind Kind, string Value), string> _placeholders = [];
+    private readonly Dictionary<WindowsPiiKind, int> _counts = [];
+
+    public string Anonymize(string text)
+    {
+        ArgumentNullException.ThrowIfNull(text);
+        foreach (var (kind, pattern) in Detectors)
+        {
+            text = pattern.Replace(text, match => PlaceholderFor(kind, match.Value));
+        }
+
+        return text;
+    }
+
+    public IReadOnlyList<string> Anonymize(IReadOnlyList<string> texts)
+    {
+        ArgumentNullException.ThrowIfNull(texts);
+        return texts.Select(Anonymize).ToArray();
+    }
+
+    private string PlaceholderFor(WindowsPiiKind kind, string value)
+    {
+        // A card number, IBAN or phone number is the same value however it is grouped.
+        var key = kind is WindowsPiiKind.Url or WindowsPiiKind.Email or WindowsPiiKind.Address
+            ? value.ToLowerInvariant()
+            : Regex.Replace(value, @"[\s().-]", string.Empty).ToUpperInvariant();
+        if (!_placeholders.TryGetValue((kind, key), out var placeholder))
+        {
+            var number = _counts.GetValueOrDefault(kind) + 1;
+            _counts[kind] = number;
+            placeholder = $"[{ToLabel(kind)}_{number}]";
+            _placeholders[(kind, key)] = placeholder;
+        }
+
+        return placeholder;
+    }
+
+    private static string ToLabel(WindowsPiiKind kind) => kind switch
+    {
+        WindowsPiiKind.CreditCard => "CARD",
+        _ => kind.ToString().ToUpperInvariant()
+    };
+
+    private static Regex Create(string pattern, RegexOptions options = RegexOptions.None) =>
+        new(pattern, options | RegexOptions.CultureInvariant, MatchTimeout);
+}
