@@ -43,7 +43,7 @@ public static class Pcm16MonoWavConverter
 
         var samples = new short[resampled.Length];
         for (var i = 0; i < resampled.Length; i++)
-            samples[i] = (short)Math.Clamp(Math.Round(resampled[i] * 32767f), short.MinValue, short.MaxValue);
+            samples[i] = (short)Math.Clamp(Math.Round(resampled[i] * 32768f), short.MinValue, short.MaxValue);
         return Pcm16WavWriter.WriteMono16Khz(samples);
     }
 
