@@ -29,6 +29,13 @@ public class StatisticsTests
         var plan = WindowsCoachMilestones.PlanAfterRecording(seen, statistics, ttsEnabled: false, "Ctrl+Shift+Space");
         Assert.Equal(WindowsCoachMilestone.FiveHundredWords, plan!.Prompt.Milestone);
         Assert.True(plan.NextState.FiveHundredWordsShown);
+
+        var body = WindowsDailyStatsNotification.Body(statistics.TotalWords, statistics.WordsInLast24Hours(Now), "F9", CultureInfo.GetCultureInfo("en-US"));
+        Assert.Contains("300", body);
+        Assert.Contains("1.5K", body);
+        var paris = TimeZoneInfo.FindSystemTimeZoneById("Europe/Paris");
+        Assert.Equal(new DateTimeOffset(2026, 3, 20, 14, 0, 0, TimeSpan.FromHours(1)), WindowsDailyStatsNotification.NextOccurrence(Now, paris));
+        Assert.Equal(new DateTimeOffset(2026, 3, 30, 14, 0, 0, TimeSpan.FromHours(2)), WindowsDailyStatsNotification.NextOccurrence(new DateTimeOffset(2026, 3, 29, 13, 0, 0, TimeSpan.Zero), paris));
     }
 
     [Fact]
