@@ -62,7 +62,7 @@ public static class WindowsDiagnosticReport
         RegexOptions.IgnoreCase | RegexOptions.CultureInvariant,
         MatchTimeout);
     private static readonly Regex UnquotedSecretRegex = new(
-        @"(?<prefix>\b(?:api[-_ ]?key|access[-_ ]?token|authorization|auth[-_ ]?token|token|client[-_ ]?secret|private[-_ ]?key|password|passwd|pwd|secret)\b\s*[:=]\s*)(?<value>[^\s\""',;&}\]]+)",
+        @"(?<prefix>\b(?:api[-_ ]?key|access[-_ ]?token|authorization|auth[-_ ]?token|token|client[-_ ]?secret|private[-_ ]?key|password|passwd|pwd|secret)\b\s*[:=]\s*)(?<value>(?!\[redacted)[^\s\""',;&}\]]+)",
         RegexOptions.IgnoreCase | RegexOptions.CultureInvariant,
         MatchTimeout);
     private static readonly Regex EmailRegex = new(
