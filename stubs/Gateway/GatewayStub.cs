@@ -45,14 +45,15 @@ public static class GatewayStub
                 }
 
                 var key = context.Request.Headers["Idempotency-Key"].ToString();
-                if (key.Length > 0 && account.Replies.TryGetValue($"{method} {path} {key}", out var stored))
+                var replyKey = key.Length > 0 ? $"{method} {path} {key}" : null;
+                if (replyKey is not null && account.Replies.TryGetValue(replyKey, out var stored))
                 {
                     await stored.ExecuteAsync(context);
                     return;
                 }
 
                 var result = await handler(context, account);
-                if (key.Length > 0) account.Replies[$"{method} {path} {key}"] = result;
+                if (replyKey is not null) account.Replies[replyKey] = result;
                 await result.ExecuteAsync(context);
             });
 
