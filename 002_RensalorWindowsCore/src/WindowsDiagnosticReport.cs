@@ -54,7 +54,7 @@ public static class WindowsDiagnosticReport
     /// removed.
     /// </summary>
     private static readonly Regex PrivateKeyRegex = new(
-        @"-----BEGIN\s+(?:[A-Z0-9]+\s+)?PRIVATE\s+KEY-----.*(?:-----END\s+(?:[A-Z0-9]+\s+)?PRIVATE\s+KEY-----|$)",
+        @"-----BEGIN\s+(?:[A-Z0-9]+\s+)?PRIVATE\s+KEY-----.*?(?:-----END\s+(?:[A-Z0-9]+\s+)?PRIVATE\s+KEY-----|$)",
         RegexOptions.IgnoreCase | RegexOptions.CultureInvariant,
         MatchTimeout);
     private static readonly Regex QuotedSecretRegex = new(
@@ -112,7 +112,7 @@ public static class WindowsDiagnosticReport
             $"Windows: {snapshot.OperatingSystem}",
             $"Channel: {snapshot.Channel}",
             FormatAiProvider(snapshot.AiProvider),
-            $"Backend: {snapshot.Backend.AbsoluteUri}",
+            $"Backend: {snapshot.Backend?.AbsoluteUri ?? "None"}",
             $"Pending encrypted chunks: {Math.Max(0, snapshot.PendingEncryptedChunks)}",
             $"Failed encrypted chunks: {Math.Max(0, snapshot.FailedEncryptedChunks)}",
             $"Latency: {latency}",

@@ -17,17 +17,19 @@ public sealed class WindowsPiiAnonymizationSession
     /// </summary>
     private static readonly (WindowsPiiKind Kind, Regex Pattern)[] Detectors =
     [
-        (WindowsPiiKind.Url, Create(@"\b(?:https?://|www\.)[^\s<>""]+[^\s<>"".,;:!?)\]]")),
+        (WindowsPiiKind.Url, Create(@"\b(?i:https?://|www\.)[^\s<>""]+[^\s<>"".,;:!?)\]]")),
         (WindowsPiiKind.Email, Create(@"\b[\w.%+-]+@[\w-]+(?:\.[\w-]+)*\.[A-Za-z]{2,}\b")),
         (WindowsPiiKind.Iban, Create(@"\b[A-Z]{2}\d{2}(?: ?[A-Z0-9]{4}){2,7}(?: ?[A-Z0-9]{1,3})?\b")),
         (WindowsPiiKind.CreditCard, Create(@"\b\d{4}(?:[ -]?\d{4}){2}[ -]?\d{1,7}\b")),
         (WindowsPiiKind.Id, Create(@"\b(?:\d{3}-\d{2}-\d{4}|[A-Z]{1,2}\d{6,9})\b")),
+        // A reference follows a whole keyword and holds at least one digit.
         (WindowsPiiKind.Reference, Create(
-            @"(?<=\b(?:ref(?:erence)?|invoice|order|ticket|case|booking)\s*(?:no\.?|number|#)?\s*[:#]?\s*)[A-Z0-9][A-Z0-9-]{3,}\b",
-            RegexOptions.IgnoreCase)),
-        (WindowsPiiKind.Phone, Create(@"(?<![\w+])\+?\(?\d(?:[\s().-]?\d){6,14}\b")),
+            @"(?<=\b(?i:ref(?:erence)?|invoice|order|ticket|case|booking)\b\s*(?i:no\.?|number|#)?\s*[:#]?\s*)(?=[A-Z-]*\d)[A-Z0-9][A-Z0-9-]{3,}\b")),
+        // Grouped or international numbers only, so plain counts and dates are left alone.
+        (WindowsPiiKind.Phone, Create(
+            @"(?<![\w+])(?!\d{4}([-./])\d\d?\1\d\d?\b|\d\d?([-./])\d\d?\2\d{4}\b)(?=[+(]|\d+[\s.-]\(?\d)\+?\(?\d(?:\)?[\s.-]?\(?\d){6,14}\b")),
         (WindowsPiiKind.Address, Create(
-            @"\b\d{1,5}\s+(?:[A-Z][\w'-]*\s+){1,3}(?:Street|St|Avenue|Ave|Road|Rd|Boulevard|Blvd|Lane|Ln|Drive|Dr|Way|Court|Ct|Place|Pl|Square|Sq)\b\.?")),
+            @"\b\d{1,5}\s+(?:[A-Z][\w'-]*\s+){1,3}(?:(?:Street|Avenue|Road|Boulevard|Lane|Drive|Way|Court|Place|Square)\b|(?:St|Ave|Rd|Blvd|Ln|Dr|Ct|Pl|Sq)\b\.?)")),
     ];
 
     private readonly Dictionary<(WindowsPiiKind Kind, string Value), string> _placeholders = [];

@@ -271,17 +271,19 @@ public sealed class WasapiMicrophoneRecorder
         Action<float>? onLevel)
     {
         var frameMarginBytes = FrameMarginBytes(waveFormat);
-        // Each chunk is capped by bytes derived from the native rate; for 48 kHz stereo 16-bit,
-        // 192000 B/s over 30 s with a 3840-byte margin.
-        VoiceChunkAssembler? assembler = new(
-            NativeChunkByteCeiling.FromAverageBytesPerSecond(
-                waveFormat.AverageBytesPerSecond,
-                TimeSpan.FromSeconds(options.VoiceActivity.MaxDurationSeconds),
-                frameMarginBytes),
-            options.VoiceActivity,
-            options.PreRoll);
+        VoiceChunkAssembler? assembler = null;
         try
         {
+            // Built inside the try, so options the assembler refuses fail the recording. Each chunk
+            // is capped by bytes derived from the native rate; for 48 kHz stereo 16-bit, 192000 B/s
+            // over 30 s with a 3840-byte margin.
+            assembler = new(
+                NativeChunkByteCeiling.FromAverageBytesPerSecond(
+                    waveFormat.AverageBytesPerSecond,
+                    TimeSpan.FromSeconds(options.VoiceActivity.MaxDurationSeconds),
+                    frameMarginBytes),
+                options.VoiceActivity,
+                options.PreRoll);
             await foreach (var nativePcm in reader.ReadAllAsync(CancellationToken.None).ConfigureAwait(false))
             {
                 // Skipping zero-length or zero-duration frames keeps the level callback and
@@ -319,7 +321,7 @@ public sealed class WasapiMicrophoneRecorder
             {
                 // Chunks already closed by the assembler were emitted; this only salvages the open
                 // tail before the channel faults.
-                EmitIfPresent(writer, assembler.Flush(), waveFormat);
+                EmitIfPresent(writer, assembler?.Flush(), waveFormat);
             }
             catch
             {

@@ -1,6 +1,8 @@
 // Stand-in for NAudio's WASAPI microphone capture, which needs a Windows audio device. It plays the
 // WAV file named by the RENSALOR_MICROPHONE_WAV setting (an environment variable) as the
 // microphone, in its own format, at real-time pace in 10 ms buffers, then silence until stopped.
+// The format is handed on as a device hands it, so an extensible header gives a WaveFormatExtensible.
+using System.Runtime.InteropServices;
 using NAudio.Wave;
 
 namespace NAudio.CoreAudioApi;
@@ -19,7 +21,16 @@ public sealed class WasapiCapture : IWaveIn
             throw new InvalidOperationException($"No microphone: set {MicrophoneWavSetting} to a WAV file.");
 
         using var reader = new WaveFileReader(path);
-        WaveFormat = reader.WaveFormat;
+        var format = WaveFormat.MarshalToPtr(reader.WaveFormat);
+        try
+        {
+            WaveFormat = WaveFormat.MarshalFromPtr(format);
+        }
+        finally
+        {
+            Marshal.FreeHGlobal(format);
+        }
+
         _audio = new byte[reader.Length];
         reader.ReadExactly(_audio);
     }

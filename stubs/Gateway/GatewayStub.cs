@@ -1,8 +1,9 @@
 // Stand-in for the app's backend gateway, which can't be had here. It serves the paths, headers and
 // JSON that RensalorApiClient sends and reads. Sign-in is a stand-in too: the bearer token is taken
-// as the signed-in user's e-mail address. Speech goes to Debian's pocketsphinx and espeak-ng; chat
-// answers are plain echoes, as no package here runs a language model. Billing never marks an
-// account paid.
+// as the signed-in user's e-mail address. Speech goes to Debian's pocketsphinx and espeak-ng. As no
+// package here runs a language model, chat answers echo the user's text, except that the
+// spell-check prompt gets that text back as JSON with no corrections and the voice-analysis prompt
+// gets one fixed neutral profile. Billing never marks an account paid.
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Globalization;
@@ -99,18 +100,14 @@ public static class GatewayStub
             return Results.Json(new { ok = true });
         });
 
-        Map("POST", "/usage/track-accuracy", async (context, account) =>
-        {
-            var body = await ReadJson(context);
-            account.AccuracyMetrics.Add(body);
-            return Results.Json(new { ok = true });
-        });
+        Map("POST", "/usage/track-accuracy", (_, _) => Task.FromResult(Results.Json(new { ok = true })));
 
         Map("POST", "/ai/transcribe", async (context, account) =>
         {
             var form = await context.Request.ReadFormAsync();
             if (form.Files["file"] is not { } file) return Error(400, "Missing audio file.");
-            var wav = Path.GetTempFileName();
+            // pocketsphinx reads a WAV header only from a file whose name ends in .wav.
+            var wav = Path.Combine(Path.GetTempPath(), $"upload-{Guid.NewGuid():N}.wav");
             try
             {
                 await using (var stream = File.Create(wav)) await file.CopyToAsync(stream);
@@ -183,9 +180,7 @@ public static class GatewayStub
         });
 
         // An unpaid account has no subscription to update or cancel.
-        Map("POST", "/paddle/portal", (_, account) => Task.FromResult(account.Plan == "free"
-            ? Results.Json(new { update_url = (string?)null, cancel_url = (string?)null })
-            : Error(500, "Paid plans are not served by this stand-in.")));
+        Map("POST", "/paddle/portal", (_, _) => Task.FromResult(Results.Json(new { update_url = (string?)null, cancel_url = (string?)null })));
 
         return app;
     }
@@ -234,7 +229,6 @@ public static class GatewayStub
         public string UserContext { get; set; } = string.Empty;
         public JsonArray Corrections { get; set; } = [];
         public DateTimeOffset? DictionaryUpdatedAt { get; set; }
-        public List<JsonObject> AccuracyMetrics { get; } = [];
         public ConcurrentDictionary<string, IResult> Replies { get; } = new();
 
         public void Record(DateTimeOffset at, int words = 0, double minutes = 0, int actions = 0, int translations = 0, int ttsChars = 0)

@@ -22,7 +22,7 @@ public class ApiClientTests(GatewayFixture gateway) : IClassFixture<GatewayFixtu
     {
         var tracker = new WindowsLatencyTracker();
         var (client, _, requests) = gateway.Client(tracker: tracker);
-        var wav = SpeechWav.Mono16Khz("hello world this is a test");
+        var wav = SpeechWav.Mono16Khz("how are you");
         var request = new WindowsCloudTranscriptionRequest(wav, "en", "Rensalor", TimeSpan.FromSeconds(2.4), "chunk-1");
 
         var routed = await new WindowsTranscriptionRouter(new NoLocalModel(), client)
@@ -30,7 +30,7 @@ public class ApiClientTests(GatewayFixture gateway) : IClassFixture<GatewayFixtu
         var repeated = await client.TranscribeAsync(wav, "en", "Rensalor", TimeSpan.FromSeconds(2.4), "chunk-1", None);
 
         Assert.Equal(WindowsTranscriptionSource.Cloud, routed.Source);
-        Assert.NotEmpty(routed.Text);
+        Assert.Contains("how are you", routed.Text);
         Assert.Equal(routed.Text, repeated);
         Assert.Contains("name=\"dictionary\"\r\n\r\nRensalor", requests.Sent[0].Body);
         var profile = await client.GetProfileAsync(None);
@@ -156,7 +156,6 @@ public class ApiClientTests(GatewayFixture gateway) : IClassFixture<GatewayFixtu
     {
         var (client, tokens, _) = gateway.Client();
         await client.SaveDictionaryAsync(["Rensalor"], "context", None);
-        await client.TrackAccuracyAsync(new WindowsAccuracyMetric(10, 10, 1, true), None);
 
         var wrong = await Assert.ThrowsAsync<RensalorApiException>(() => client.DeleteAccountAsync("someone@else.com", null, None));
         Assert.Equal(400, wrong.StatusCode);
@@ -166,12 +165,14 @@ public class ApiClientTests(GatewayFixture gateway) : IClassFixture<GatewayFixtu
     }
 
     [Fact]
-    public async Task UnauthorizedCallRefreshesTheTokenOnceAndFailuresCarryStatusAndBody()
+    public async Task TracksAccuracyAfterRefreshingTheTokenOnceAndFailuresCarryStatusAndBody()
     {
         var (client, tokens, requests) = gateway.Client(firstToken: "expired-token");
-        await client.TrackAccuracyAsync(new WindowsAccuracyMetric(5, 5, 0, true), None);
+        await client.TrackAccuracyAsync(new WindowsAccuracyMetric(7, 6, 2, false), None);
         Assert.Equal(1, tokens.Refreshes);
         Assert.Equal(2, requests.Sent.Count);
+        Assert.Equal("/usage/track-accuracy", requests.Sent[1].Path);
+        Assert.Equal("""{"original_words":7,"edited_words":6,"words_changed":2,"accepted":false}""", requests.Sent[1].Body);
 
         var refused = new RensalorApiClient(
             new HttpClient { BaseAddress = gateway.BaseAddress },

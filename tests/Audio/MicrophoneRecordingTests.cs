@@ -10,11 +10,11 @@ public class MicrophoneRecordingTests
 {
     private static AudioEndpointVolume Speakers => new MMDeviceEnumerator().GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia).AudioEndpointVolume;
 
-    /// <summary>48 kHz stereo float, as WASAPI delivers: speech-like bursts between silences.</summary>
+    /// <summary>48 kHz stereo float with an extensible header, as WASAPI delivers: speech-like bursts between silences.</summary>
     private static string MicrophoneWav(params (double Seconds, bool Speech)[] parts)
     {
         var path = Path.Combine(Path.GetTempPath(), $"microphone-{Guid.NewGuid():N}.wav");
-        using var writer = new WaveFileWriter(path, WaveFormat.CreateIeeeFloatWaveFormat(48_000, 2));
+        using var writer = new WaveFileWriter(path, new WaveFormatExtensible(48_000, 32, 2));
         var random = new Random(7);
         foreach (var (seconds, speech) in parts)
         {
@@ -22,8 +22,9 @@ public class MicrophoneRecordingTests
             {
                 var t = i / 48_000.0;
                 var sample = speech ? (float)(0.3 * Math.Sin(2 * Math.PI * 220 * t) * (0.6 + 0.4 * Math.Sin(2 * Math.PI * 4 * t)) + 0.02 * random.NextDouble()) : 0f;
-                writer.WriteSample(sample);
-                writer.WriteSample(sample);
+                // WriteSample writes 32-bit extensible samples as integers, so the float bytes go in as they are.
+                writer.Write(BitConverter.GetBytes(sample));
+                writer.Write(BitConverter.GetBytes(sample));
             }
         }
 
@@ -63,13 +64,22 @@ public class MicrophoneRecordingTests
     }
 
     [Fact]
-    public async Task NegativePreRollIsRefusedBeforeTheMicrophoneOpens()
+    public async Task RefusedOptionsFailTheRecordingInsteadOfHangingIt()
     {
         var options = new VoiceRecordingOptions { PreRoll = TimeSpan.FromMilliseconds(-1) };
         await Assert.ThrowsAsync<ArgumentOutOfRangeException>(async () =>
         {
             await foreach (var _ in new WasapiMicrophoneRecorder().RecordChunksAsync(options, CancellationToken.None)) { }
         });
+
+        // The detector refuses this one once the microphone is open.
+        Environment.SetEnvironmentVariable(WasapiCapture.MicrophoneWavSetting, MicrophoneWav((0.5, false)));
+        options = new VoiceRecordingOptions { VoiceActivity = new AdaptiveVoiceActivityOptions { NoiseFloorAlpha = 0 } };
+        using var stop = new CancellationTokenSource(TimeSpan.FromSeconds(1));
+        await Assert.ThrowsAsync<ArgumentOutOfRangeException>(async () =>
+        {
+            await foreach (var _ in new WasapiMicrophoneRecorder().RecordChunksAsync(options, stop.Token)) { }
+        }).WaitAsync(TimeSpan.FromSeconds(10));
     }
 
     [Fact]

@@ -27,5 +27,13 @@ public class CloudTextFieldsTests
         // The caller's fields are left as they were, and a new session numbers from one again.
         Assert.Contains("anna.smith@example.com", fields.Text);
         Assert.Equal("[EMAIL_1]", new WindowsPiiAnonymizationSession().Anonymize("bob@example.org"));
+
+        // Ordinary words, dates and counts are not personal data; each kind is found in any case and grouping.
+        const string plain = "In case anyone asks, please order more paper and book a ticket online. On 2024-05-12 we had 1234567 users.";
+        var session = new WindowsPiiAnonymizationSession();
+        Assert.Equal(plain, session.Anonymize(plain));
+        Assert.Equal(
+            ["Reference number: [REFERENCE_1]", "Call [PHONE_1] now.", "[URL_1] or [URL_2]", "Ship to [ADDRESS_1].", "Near [ADDRESS_2] now"],
+            session.Anonymize(["Reference number: ZX-99812", "Call (555) 123-4567 now.", "WWW.EXAMPLE.ORG or HTTPS://EXAMPLE.ORG/x", "Ship to 42 Main Street.", "Near 7 Elm St. now"]));
     }
 }

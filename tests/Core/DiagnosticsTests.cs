@@ -34,6 +34,9 @@ public class DiagnosticsTests
             Input: Headset ([redacted email]) (48.0 kHz)
             Last failure: Upload failed for [redacted email] at [user profile]\AppData token=[redacted]
             """.ReplaceLineEndings("\n"), report);
+
+        var bare = WindowsDiagnosticReport.Build(new WindowsDiagnosticSnapshot("1.2.3", "45", "Windows 11", "beta", null, 0, 0, "", "", null, "openai"));
+        Assert.Contains("\nBackend: None\n", bare);
     }
 
     [Fact]
@@ -45,6 +48,9 @@ public class DiagnosticsTests
         Assert.Equal("transcript: [redacted content]", WindowsDiagnosticReport.SanitizeLastFailure("transcript: my private words"));
         Assert.Equal("key [redacted base64]", WindowsDiagnosticReport.SanitizeLastFailure("key " + new string('A', 48)));
         Assert.Equal("\"password\": \"[redacted]\"", WindowsDiagnosticReport.SanitizeLastFailure("\"password\": \"hunter2\""));
+        Assert.Equal(
+            "failed: [redacted private key] while saving settings",
+            WindowsDiagnosticReport.SanitizeLastFailure("failed: -----BEGIN PRIVATE KEY----- abc -----END PRIVATE KEY----- while saving settings"));
         var longFailure = WindowsDiagnosticReport.SanitizeLastFailure(string.Join(' ', Enumerable.Repeat("error", 60)))!;
         Assert.Equal(WindowsDiagnosticReport.MaximumFailureLength, longFailure.Length);
         Assert.EndsWith("...", longFailure);
