@@ -22,7 +22,7 @@ public class ApiClientTests(GatewayFixture gateway) : IClassFixture<GatewayFixtu
     {
         var tracker = new WindowsLatencyTracker();
         var (client, _, requests) = gateway.Client(tracker: tracker);
-        var wav = SpeechWav.Mono16Khz("how are you");
+        var wav = SpeechWav.Mono16Khz("what do you do");
         var request = new WindowsCloudTranscriptionRequest(wav, "en", "Rensalor", TimeSpan.FromSeconds(2.4), "chunk-1");
 
         var routed = await new WindowsTranscriptionRouter(new NoLocalModel(), client)
@@ -30,7 +30,7 @@ public class ApiClientTests(GatewayFixture gateway) : IClassFixture<GatewayFixtu
         var repeated = await client.TranscribeAsync(wav, "en", "Rensalor", TimeSpan.FromSeconds(2.4), "chunk-1", None);
 
         Assert.Equal(WindowsTranscriptionSource.Cloud, routed.Source);
-        Assert.Contains("how are you", routed.Text);
+        Assert.Equal("what do you do", routed.Text);
         Assert.Equal(routed.Text, repeated);
         Assert.Contains("name=\"dictionary\"\r\n\r\nRensalor", requests.Sent[0].Body);
         var profile = await client.GetProfileAsync(None);
