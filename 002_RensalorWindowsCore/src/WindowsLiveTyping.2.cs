@@ -268,8 +268,8 @@ public sealed class WindowsLiveTypingCoordinator : IDisposable
             if (_inFlight)
             {
                 // The in-flight attempt decides the outcome; ReplacementCompleted later dispatches
-                // this final if it differs from what was typed.
-                _pendingText = ShouldReplaceWith(trimmed) ? trimmed : null;
+                // this final if it differs from what that attempt typed.
+                _pendingText = trimmed.Length > 0 ? trimmed : null;
                 return WindowsLiveTypingDecision.WaitForInFlight;
             }
             _pendingText = null;

@@ -28,7 +28,7 @@ public static class WindowsParallelMode
         && !string.IsNullOrWhiteSpace(work.OwnerId)
         && !string.IsNullOrWhiteSpace(currentOwnerId)
         && string.Equals(
-            work.OwnerId,
+            work.OwnerId.Trim(),
             currentOwnerId.Trim(),
             StringComparison.Ordinal);
 }

@@ -88,7 +88,19 @@ public sealed class WindowsStandaloneModifierRecognizer
             return null;
         }
 
-        _heldModifierKeys.Remove(virtualKey);
+        if (!_heldModifierKeys.Remove(virtualKey))
+        {
+            // The release may use the other representation than the press (generic or
+            // side-specific), so one held key of the same modifier is released in its place.
+            foreach (var key in _heldModifierKeys)
+            {
+                if (TryMapModifier(key, out var held) && held == modifier)
+                {
+                    _heldModifierKeys.Remove(key);
+                    break;
+                }
+            }
+        }
         var remaining = HeldModifiers();
         // A left/right pair may send either side's keyup. The release threshold is
         // reached only when no physical key matching this modifier remains down.

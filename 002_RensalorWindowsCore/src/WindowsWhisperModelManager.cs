@@ -332,12 +332,16 @@ public sealed class WindowsWhisperModelManager : IDisposable
     /// <inheritdoc />
     public void Dispose()
     {
-        // Only the first call disposes the gate; later calls return without touching it.
+        // Only the first call disposes the gate, and only while no call holds it: a running call
+        // still releases it, and a queued one then wakes to the disposed check.
         if (Interlocked.Exchange(ref _disposed, 1) != 0)
         {
             return;
         }
-        _prepareGate.Dispose();
+        if (_prepareGate.Wait(0))
+        {
+            _prepareGate.Dispose();
+        }
     }
 
     private async Task DownloadAndVerifyAsync(

@@ -32,6 +32,16 @@ public class LiveTypingTests
         Assert.Equal(WindowsLiveTypingDecision.Complete(TextInsertionOutcome.Inserted), live.ReplacementCompleted(TextInsertionOutcome.Inserted, "Hello, world."));
         Assert.Equal(13, live.TypedTextElementCount);
 
+        // A final equal to the text typed before an in-flight partial replaces that partial.
+        live = Started();
+        live.ObserveUpdate("hello", Work);
+        live.DebounceElapsed(Work);
+        live.ReplacementCompleted(TextInsertionOutcome.Inserted, "hello");
+        live.ObserveUpdate("hello there", Work);
+        live.DebounceElapsed(Work);
+        Assert.Equal(WindowsLiveTypingDecisionKind.WaitForInFlight, live.Flush("hello", Work).Kind);
+        Assert.Equal(new WindowsLiveTypingReplacementPlan("hello", 11, false), live.ReplacementCompleted(TextInsertionOutcome.Inserted, "hello there").Plan);
+
         var snapshot = WindowsFinalizedLiveTranscript.Next(null, " Hello, world. ");
         Assert.True(WindowsDictationTest.TrySelectFinalizedText("owner", "owner ", snapshot, out var text));
         Assert.Equal("Hello, world.", text);

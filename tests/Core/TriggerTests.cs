@@ -62,6 +62,9 @@ public class TriggerTests
         recognizer.HandleKey(0xA0, true);
         Assert.Null(recognizer.HandleKey(0xA0, false));
         Assert.Null(recognizer.HandleKey(0xA2, false));
+        // A side-specific press may be released under the generic code.
+        recognizer.HandleKey(0xA3, true);
+        Assert.Equal(new WindowsModifierTrigger(WindowsTriggerModifiers.Control), recognizer.HandleKey(0x11, false));
 
         Assert.False(WindowsTriggerHookEvent.TryReadKeyboard(WindowsTriggerHookEvent.KeyDown, 0xA2, WindowsTriggerHookEvent.Injected, out _));
         Assert.False(WindowsTriggerHookEvent.IsMouseUsage(0x0202));

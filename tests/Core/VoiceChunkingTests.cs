@@ -51,6 +51,8 @@ public class VoiceChunkingTests
         Assert.Throws<InvalidOperationException>(() => detector.Process(-20f, Frame));
 
         var noisy = new AdaptiveVoiceActivityDetector();
+        // Digital silence from a muted input is kept out of the average.
+        noisy.Process(float.NegativeInfinity, Frame);
         for (var i = 0; i < 200; i++) Assert.Equal(VoiceActivityDecision.WaitingForSpeech, noisy.Process(-56f, Frame));
         // The floor has risen to -56 dB, so the threshold sits 8 dB above it.
         Assert.InRange(noisy.EffectiveSilenceThresholdDb, -48.1f, -47.9f);

@@ -15,14 +15,15 @@ public sealed class WhisperModelTests : IDisposable
     }
 
     /// <summary>Serves the model bytes it is given, as the download host would.</summary>
-    private sealed class Host(byte[] body) : HttpMessageHandler
+    private sealed class Host(byte[] body, Task? answerAfter = null) : HttpMessageHandler
     {
         public int Requests { get; private set; }
 
-        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
             Requests++;
-            return Task.FromResult(new HttpResponseMessage(HttpStatusCode.OK) { Content = new ByteArrayContent(body) });
+            await (answerAfter ?? Task.CompletedTask);
+            return new HttpResponseMessage(HttpStatusCode.OK) { Content = new ByteArrayContent(body) };
         }
     }
 
@@ -59,6 +60,16 @@ public sealed class WhisperModelTests : IDisposable
         await manager.RemoveAsync();
         Assert.Equal(WindowsWhisperModelState.NotPresent, manager.Status.State);
         Assert.False(manager.TryGetVerifiedModelPath(out _));
+
+        // Disposing during a download lets it finish, and a call queued behind it learns of the disposal.
+        var answer = new TaskCompletionSource();
+        var disposed = Manager(new Host(Model, answer.Task));
+        var running = disposed.PrepareAsync(CancellationToken.None);
+        var queued = disposed.PrepareAsync(CancellationToken.None);
+        disposed.Dispose();
+        answer.SetResult();
+        await running.WaitAsync(TimeSpan.FromSeconds(10));
+        await Assert.ThrowsAsync<ObjectDisposedException>(() => queued.WaitAsync(TimeSpan.FromSeconds(10)));
     }
 
     [Fact]

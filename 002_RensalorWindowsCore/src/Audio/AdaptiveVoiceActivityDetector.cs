@@ -94,7 +94,10 @@ public sealed class AdaptiveVoiceActivityDetector
 
             // An exponential moving average updated only before speech, so speech never raises the
             // floor; with alpha 0.05 a frame at -50 moves -70 to -69.
-            NoiseFloorDb = NoiseFloorDb * (1 - _options.NoiseFloorAlpha) + rmsDb * _options.NoiseFloorAlpha;
+            if (!float.IsNegativeInfinity(rmsDb))
+            {
+                NoiseFloorDb = NoiseFloorDb * (1 - _options.NoiseFloorAlpha) + rmsDb * _options.NoiseFloorAlpha;
+            }
             return VoiceActivityDecision.WaitingForSpeech;
         }
 
