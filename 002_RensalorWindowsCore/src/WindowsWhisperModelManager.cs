@@ -333,7 +333,7 @@ public sealed class WindowsWhisperModelManager : IDisposable
     public void Dispose()
     {
         // Only the first call disposes the gate, and only while no call holds it: a running call
-        // still releases it, and a queued one then wakes to the disposed check.
+        // still releases it, and a queued one still gets its turn.
         if (Interlocked.Exchange(ref _disposed, 1) != 0)
         {
             return;
