@@ -1047,9 +1047,9 @@ public sealed class RensalorApiClient : IWindowsCloudTranscriptionEngine
             var tonePrompt = appTone.Trim();
             // App tone text is cut to 4000 characters so that a long tone setting cannot grow the
             // prompt without limit.
-            if (tonePrompt.Length > 4000)
+            if (tonePrompt.Length > WindowsAppToneProfiles.MaximumInstructionLength)
             {
-                tonePrompt = tonePrompt[..4000];
+                tonePrompt = tonePrompt[..WindowsAppToneProfiles.MaximumInstructionLength];
             }
             prompt.AppendLine();
             prompt.AppendLine();

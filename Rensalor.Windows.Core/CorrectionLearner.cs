@@ -200,7 +200,7 @@ public static class CorrectionLearner
     {
         // A correction must contain at least one letter. This rejects edits to numbers or symbols
         // alone.
-        if (original == corrected || original.Length > 100 || corrected.Length > 100 || !corrected.Any(char.IsLetter))
+        if (original == corrected || original.Length > LearnedCorrectionHistory.MaxTextLength || corrected.Length > LearnedCorrectionHistory.MaxTextLength || !corrected.Any(char.IsLetter))
         {
             return false;
         }

@@ -10,7 +10,7 @@ public static class TranscriptProcessingModeSelector
     /// Uses a 3-second minimum post-process duration.
     /// </summary>
     public static TranscriptProcessingMode Choose(TimeSpan duration, bool translationRequired = false) =>
-        Choose(duration, 3, translationRequired);
+        Choose(duration, WindowsMinPostProcess.DefaultSeconds, translationRequired);
 
     public static TranscriptProcessingMode Choose(
         TimeSpan duration,
@@ -19,7 +19,7 @@ public static class TranscriptProcessingModeSelector
         bool learnedCorrectionsPresent = false) =>
         ChooseCore(
             duration,
-            WindowsMinPostProcess.NormalizeSeconds((double)minimumPostProcessSeconds),
+            WindowsMinPostProcess.NormalizeSeconds(minimumPostProcessSeconds),
             translationRequired,
             learnedCorrectionsPresent);
 

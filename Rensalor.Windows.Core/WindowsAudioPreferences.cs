@@ -11,20 +11,20 @@ namespace Rensalor.Windows.Core;
 public class WindowsAudioPreferenceState
 {
     [JsonConverter(typeof(WindowsSilenceThresholdDbJsonConverter))]
-    public float SilenceThresholdDb { get; set; } = -55f;
+    public float SilenceThresholdDb { get; set; } = WindowsAudioPreferences.DefaultSilenceThresholdDb;
 
     [JsonConverter(typeof(WindowsSilenceGapMsJsonConverter))]
-    public int SilenceGapMs { get; set; } = 700;
+    public int SilenceGapMs { get; set; } = WindowsAudioPreferences.DefaultSilenceGapMs;
 
     [JsonConverter(typeof(WindowsMinPostProcessSecondsJsonConverter))]
-    public int MinPostProcessSeconds { get; set; } = 3;
+    public int MinPostProcessSeconds { get; set; } = WindowsMinPostProcess.DefaultSeconds;
 
     /// <summary>
     /// The default voice must stay in the Voices catalog, or normalization would produce an id the
     /// picker cannot display.
     /// </summary>
     [JsonConverter(typeof(WindowsTtsVoiceJsonConverter))]
-    public string SelectedTtsVoice { get; set; } = "nova";
+    public string SelectedTtsVoice { get; set; } = WindowsAudioPreferences.DefaultTtsVoice;
 }
 
 /// <summary>
@@ -50,7 +50,7 @@ public sealed class WindowsSilenceThresholdDbJsonConverter : JsonConverter<float
         Utf8JsonWriter writer,
         float value,
         JsonSerializerOptions options) =>
-        writer.WriteNumberValue(WindowsAudioPreferences.NormalizeSilenceThresholdDb((double)value));
+        writer.WriteNumberValue(WindowsAudioPreferences.NormalizeSilenceThresholdDb(value));
 }
 
 /// <summary>Decodes and clamps the silence gap (300–2000, steps 100).</summary>
@@ -75,12 +75,9 @@ public sealed class WindowsMinPostProcessSecondsJsonConverter : JsonConverter<in
 {
     public override bool HandleNull => true;
 
-    /// <summary>
-    /// The fallback 3 matches the property initializer; keep the two in step if the default
-    /// changes.
-    /// </summary>
+    /// <summary>Falls back to the same default as the property initializer.</summary>
     public override int Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options) =>
-        WindowsAudioPreferenceJson.ReadNumber(ref reader, WindowsMinPostProcess.NormalizeSeconds, 3);
+        WindowsAudioPreferenceJson.ReadNumber(ref reader, WindowsMinPostProcess.NormalizeSeconds, WindowsMinPostProcess.DefaultSeconds);
 
     public override void Write(Utf8JsonWriter writer, int value, JsonSerializerOptions options) =>
         writer.WriteNumberValue(WindowsMinPostProcess.NormalizeSeconds(value));

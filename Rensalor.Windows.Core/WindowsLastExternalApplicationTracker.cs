@@ -44,6 +44,6 @@ public sealed class WindowsLastExternalApplicationTracker
             return null;
         }
 
-        return trimmed.Length <= 80 ? trimmed : trimmed[..80];
+        return trimmed.Length <= WindowsAppToneProfiles.MaximumAppNameLength ? trimmed : trimmed[..WindowsAppToneProfiles.MaximumAppNameLength];
     }
 }

@@ -78,7 +78,7 @@ public sealed record WindowsRecordingTimingPassRow(
 /// No view control, resource dictionary, recorder race, pipeline state, or UI-thread
 /// ownership is inspected or mutated while projecting this model.
 /// </summary>
-public sealed partial record WindowsRecordingTimingPresentation(
+public sealed record WindowsRecordingTimingPresentation(
     bool HasData,
     string Title,
     string EmptyStateText,

@@ -19,5 +19,5 @@ public sealed record VoiceRecordingOptions
     /// <summary>
     /// Gets the amount of audio retained before detected speech starts.
     /// </summary>
-    public TimeSpan PreRoll { get; init; } = TimeSpan.FromMilliseconds(200);
+    public TimeSpan PreRoll { get; init; } = VoiceChunkAssembler.DefaultPreRoll;
 }

@@ -349,7 +349,7 @@ public sealed class WasapiMicrophoneRecorder
         // and clamped to int to avoid overflow.
         var clockSlack = (int)Math.Min(
             int.MaxValue,
-            Math.Max(0L, (long)format.AverageBytesPerSecond) * 20L / 1000L);
+            Math.Max(0L, format.AverageBytesPerSecond) * 20L / 1000L);
         // Never below one block, so the margin always covers at least one whole sample frame.
         return Math.Max(blockAlign, clockSlack);
     }
