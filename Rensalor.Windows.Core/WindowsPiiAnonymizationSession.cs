@@ -75,6 +75,6 @@ public sealed class WindowsPiiAnonymizationSession
         _ => kind.ToString().ToUpperInvariant()
     };
 
-    private static Regex Create(string pattern, RegexOptions options = RegexOptions.None) =>
-        new(pattern, options | RegexOptions.CultureInvariant, MatchTimeout);
+    private static Regex Create(string pattern) =>
+        new(pattern, RegexOptions.CultureInvariant, MatchTimeout);
 }
